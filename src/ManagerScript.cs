@@ -38,7 +38,7 @@ void Update ()
 	Application.LoadLevel("Level1B");
 	}
 }
-void OnGui()
+void OnGUI()
 {
 GUI.Label(new Rect(10,10,100,20), "Has vivido " +dias+" dias.");
 GUI.Box(new Rect (10,10,150,50), "Has vivido: " +dias+ " dias");

@@ -15,7 +15,7 @@ public class PlayerScript : MonoBehaviour
 	public void Start () 
 	{
 		Speed = 100;
-		LastPos = 4;
+		LastP = 4;
 		MoveCD = MVCL = 0.1f;
 		CoolDA = CDA = 0.3f;
 		Offset = renderer.material.mainTextureOffset;
@@ -23,8 +23,6 @@ public class PlayerScript : MonoBehaviour
 
 	public void Ataque ()
 	{
-		// LastP starts at 0 until a direction key animates, so an attack before any movement shows
-		// no pose and spawns nothing.
 		if (LastP == 1) 
 		{
 			renderer.material.mainTextureOffset = new Vector2(0.8f, 0.25f);
