@@ -16,7 +16,7 @@ while ((line = Console.ReadLine()) != null)
 	if (words.Length == 0 || words.Length > 4 ||
 		!words.Select((w, i) => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out n[i])).All(ok => ok))
 	{
-		Console.WriteLine($"not numbers, skipped: {line}");
+		Console.WriteLine($"not numbers (FRAMES [HORIZONTAL [VERTICAL [JUMP]]]), skipped: {line}");
 		continue;
 	}
 	Input.axes["Horizontal"] = n[1];
