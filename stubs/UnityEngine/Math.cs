@@ -56,23 +56,17 @@ namespace UnityEngine
 		public static Vector3 operator *(Quaternion rotation, Vector3 v) => N.Vector3.Transform(v, rotation.q);
 	}
 
+	// Only handed to Debug.DrawLine, which draws nothing.
 	public struct Color
 	{
-		public float r, g, b, a;
-
-		public static Color yellow => new Color { r = 1, g = 0.92f, b = 0.016f, a = 1 };
+		public static Color yellow => new Color();
 	}
 
+	// Only handed to GUI, which keeps the text alone.
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
