@@ -25,9 +25,9 @@ void Update ()
 {
 	if(CoolDown == 0)
 	{
-	Instantiate(Manejo,(Vector3)arr[Random.Range(1, 4)],Quaternion.identity);
-	Instantiate(Manejo,(Vector3)arr[Random.Range(1, 4)],Quaternion.identity);
-	Instantiate(Manejo,(Vector3)arr[Random.Range(1, 4)],Quaternion.identity);
+	Instantiate(Manejo,(Vector3)arr[Random.Range(0, 4)],Quaternion.identity);
+	Instantiate(Manejo,(Vector3)arr[Random.Range(0, 4)],Quaternion.identity);
+	Instantiate(Manejo,(Vector3)arr[Random.Range(0, 4)],Quaternion.identity);
 	CoolDown = TimeCD;
 	}
 	CoolDown -= Time.deltaTime;
