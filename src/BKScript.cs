@@ -4,10 +4,7 @@ public class BKScript :MonoBehaviour
 GameObject Target;
 public float Speed;
 public float CoolDownMove;
-/// <summary>
-/// CD holds a boxed float; the (float) cast throws if another type is stored.
-/// </summary>
-object CD;
+float CD;
 public float CD2;
 public float CD2t;
 public float CDM;
@@ -32,7 +29,7 @@ void Update ()
 {
 	// On the frame the move timer hits 0 it resets and the boss stands still.
 	if(CoolDownMove == 0){
-		CoolDownMove = (float)CD;
+		CoolDownMove = CD;
 	}else{
 		// Chases on both axes at Speed, so diagonal steps are about 14 units per second.
 		if(Target.transform.position.x > transform.position.x){
