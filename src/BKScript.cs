@@ -40,23 +40,20 @@ void Update ()
 		} else {
 		transform.Translate(0,Speed*Time.deltaTime*-1,0);
 		}
-		var bk = 0.75F;
-		var bk2 = renderer.material.mainTextureOffset;
-		bk2.y = bk;
-		renderer.material.mainTextureOffset = bk2;
+		var rowOffset = renderer.material.mainTextureOffset;
+		rowOffset.y = 0.75F;
+		renderer.material.mainTextureOffset = rowOffset;
 		if(CDM == 0){
 		// Steps the frame left by a third and wraps: 0.6666, 0.3333, about 0, then 0.6666.
 		if (renderer.material.mainTextureOffset.x - 0.3333F >= 0)
 		{
-		var vs43 = renderer.material.mainTextureOffset.x - 0.3333F;
-		var bk3 = renderer.material.mainTextureOffset;
-		bk3.x = vs43;
-		renderer.material.mainTextureOffset = bk3;
+		var frameOffset = renderer.material.mainTextureOffset;
+		frameOffset.x = renderer.material.mainTextureOffset.x - 0.3333F;
+		renderer.material.mainTextureOffset = frameOffset;
 		} else {
-		var bk4 = 0.6666F ;
-		var bk5 = renderer.material.mainTextureOffset;
-		bk5.x = bk4;
-		renderer.material.mainTextureOffset = bk5;
+		var frameOffset = renderer.material.mainTextureOffset;
+		frameOffset.x = 0.6666F;
+		renderer.material.mainTextureOffset = frameOffset;
 		}
 		CDM =CD2M;
 		}
@@ -67,22 +64,19 @@ void Update ()
 		} else {
 		transform.Translate(0,Speed*Time.deltaTime*-1,0);
 		}
-		var vs = 0.5F;
-		var vs2 = renderer.material.mainTextureOffset;
-		vs2.y = vs;
-		renderer.material.mainTextureOffset = vs2;
+		var rowOffset = renderer.material.mainTextureOffset;
+		rowOffset.y = 0.5F;
+		renderer.material.mainTextureOffset = rowOffset;
 		if(CDM == 0){
 		if (renderer.material.mainTextureOffset.x - 0.3333F >= 0)
 		{
-		var vs51 = renderer.material.mainTextureOffset.x - 0.3333F;
-		var bk61 = renderer.material.mainTextureOffset;
-		bk61.x = vs51;
-		renderer.material.mainTextureOffset = bk61;
+		var frameOffset = renderer.material.mainTextureOffset;
+		frameOffset.x = renderer.material.mainTextureOffset.x - 0.3333F;
+		renderer.material.mainTextureOffset = frameOffset;
 		} else {
-		var bk71 = 0.6666F ;
-		var bk51 = renderer.material.mainTextureOffset;
-		bk51.x = bk71;
-		renderer.material.mainTextureOffset = bk51;
+		var frameOffset = renderer.material.mainTextureOffset;
+		frameOffset.x = 0.6666F;
+		renderer.material.mainTextureOffset = frameOffset;
 		}
 		CDM =CD2M;
 		}

@@ -20,10 +20,9 @@ transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.LookRotation
 void Update ()
 {
 transform.position += transform.forward * Speed * Time.deltaTime;
-var vect3z = 10;
-var vect3 = transform.position;
-		vect3.z = vect3z;
-		transform.position = vect3;
+var position = transform.position;
+		position.z = 10;
+		transform.position = position;
 Destroy(gameObject,4);
 }
 }

@@ -43,15 +43,13 @@ if(CoolD == 0)
 // Toggles the enemy's frame between x 0 and 0.5 every 0.05 seconds.
 if(EnScript.renderer.material.mainTextureOffset.x == 0)
 {
-var albet2 = 0.5F;
-var albet = EnScript.renderer.material.mainTextureOffset;
-			albet.x = albet2;
-			EnScript.renderer.material.mainTextureOffset = albet;
+var frameOffset = EnScript.renderer.material.mainTextureOffset;
+			frameOffset.x = 0.5F;
+			EnScript.renderer.material.mainTextureOffset = frameOffset;
 } else {
-var albet3 = 0;
-var albet4 = EnScript.renderer.material.mainTextureOffset;
-			albet4.x = albet3;
-			EnScript.renderer.material.mainTextureOffset = albet4;
+var frameOffset = EnScript.renderer.material.mainTextureOffset;
+			frameOffset.x = 0;
+			EnScript.renderer.material.mainTextureOffset = frameOffset;
 }
 		 CoolD = CD;
 		}
