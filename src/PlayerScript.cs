@@ -54,7 +54,7 @@ public class PlayerScript : MonoBehaviour
 		// Para movimiento vertical y horizontal
 		transform.Translate (Input.GetAxis ("Horizontal") * Speed * Time.deltaTime * -1, Input.GetAxis ("Vertical") * Speed * Time.deltaTime, 0);
 
-		// Attack fires only once CDA has counted all the way down to 0; lines 66-67 clamp it at 0
+		// Attack fires only once CDA has counted all the way down to 0; the clamp below keeps it at 0
 		// so this equality test can succeed.
 		if (Input.GetAxis("Jump") != 0 && CDA == 0)
 		{
