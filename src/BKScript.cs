@@ -48,7 +48,7 @@ void Update ()
 		if (renderer.material.mainTextureOffset.x - 0.3333F >= 0)
 		{
 		var frameOffset = renderer.material.mainTextureOffset;
-		frameOffset.x = renderer.material.mainTextureOffset.x - 0.3333F;
+		frameOffset.x -= 0.3333F;
 		renderer.material.mainTextureOffset = frameOffset;
 		} else {
 		var frameOffset = renderer.material.mainTextureOffset;
@@ -71,7 +71,7 @@ void Update ()
 		if (renderer.material.mainTextureOffset.x - 0.3333F >= 0)
 		{
 		var frameOffset = renderer.material.mainTextureOffset;
-		frameOffset.x = renderer.material.mainTextureOffset.x - 0.3333F;
+		frameOffset.x -= 0.3333F;
 		renderer.material.mainTextureOffset = frameOffset;
 		} else {
 		var frameOffset = renderer.material.mainTextureOffset;
